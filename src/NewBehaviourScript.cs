@@ -67,7 +67,7 @@ public class NewBehaviourScript : MonoBehaviour
 
     public void vaccineResearch()
     {
-        if (workingOrResearching == false && percentDoneWithVaccine < 100 && money > treatmentCenterCost)
+        if (workingOrResearching == false && percentDoneWithVaccine < 100 && money > researchVaccineCost)
         {
             money -= researchVaccineCost;
             // Adds 10 to 14 percent per step.
