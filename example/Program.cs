@@ -35,9 +35,10 @@ public static class Program
         string line;
         while ((line = Console.ReadLine()) != null)
         {
-            if (Array.IndexOf(Buttons, line.Trim()) >= 0)
+            string button = line.Trim();
+            if (Array.IndexOf(Buttons, button) >= 0)
             {
-                game.SendMessage(line.Trim());
+                game.SendMessage(button);
             }
             game.SendMessage("Update");
             foreach (string label in Labels)
