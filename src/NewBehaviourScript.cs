@@ -37,7 +37,7 @@ public class NewBehaviourScript : MonoBehaviour
 
     public void cureResearch()
     {
-        if (workingOrResearching == false && percentDoneWithCure < 100)
+        if (workingOrResearching == false && percentDoneWithCure < 100 && money > researchCureCost)
         {
             money -= researchCureCost;
             // Next's upper bound is exclusive, so each step adds 2 to 5 percent.

@@ -37,6 +37,10 @@ public class GameTests
     [Fact]
     public void CureResearchSpendsItsCostAndStopsAt100()
     {
+        NewBehaviourScript.money = 200000;
+        game.SendMessage("cureResearch");
+        Assert.Equal(200000f, NewBehaviourScript.money);
+        NewBehaviourScript.money = 10000000;
         game.SendMessage("cureResearch");
         Assert.Equal(9750000f, NewBehaviourScript.money);
         Assert.InRange(NewBehaviourScript.percentDoneWithCure, 2f, 5f);
