@@ -118,10 +118,9 @@ public class NewBehaviourScript : MonoBehaviour
                 }
                 else
                 {
-                    // Integer arithmetic: even 5 centres give 90/150 = 0, so rawInfected is 2.05,
-                    // which Convert.ToInt32 rounds to 2.
-                    rawInfected = 2.05 - numberOfTreatmentCenters * 18 / 150;
-                    peopleInfected = peopleInfected * Convert.ToInt32(rawInfected);
+                    // Each centre takes 0.12 off the growth: 5 centres give 2.05 - 90/150 = 1.45.
+                    rawInfected = 2.05 - numberOfTreatmentCenters * 18.0 / 150;
+                    peopleInfected = peopleInfected * Convert.ToSingle(rawInfected);
                 }
                 //gainFunding 
                 gainFundingRandomChance = rnd.Next(1, 20);

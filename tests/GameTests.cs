@@ -75,7 +75,7 @@ public class GameTests
         game.SendMessage("vaccineResearch");
         Assert.Equal(100f, NewBehaviourScript.percentDoneWithVaccine);
         Frame();
-        Assert.Equal(2000f, NewBehaviourScript.peopleInfected);
+        Assert.Equal(2050f, NewBehaviourScript.peopleInfected);
         float money = NewBehaviourScript.money;
         game.SendMessage("vaccineResearch");
         Assert.Equal(money, NewBehaviourScript.money);
@@ -96,21 +96,22 @@ public class GameTests
         Assert.Equal(9990000f, NewBehaviourScript.money);
         Frame();
         Assert.Equal("1", Label("NumberOfCentersLabel"));
+        Assert.Equal(1.93f, NewBehaviourScript.peopleInfected);
     }
 
     [Fact]
     public void ClickRunsOneTurnOnTheNextFrame()
     {
-        NewBehaviourScript.peopleInfected = 5000;
+        NewBehaviourScript.peopleInfected = 4000;
         game.SendMessage("cureResearch");
         Frame();
         Assert.Equal(1f, NewBehaviourScript.turnnumber);
-        Assert.Equal(10000f, NewBehaviourScript.peopleInfected);
-        Assert.Equal("200000", Label("TreatmentCenterCost"));
+        Assert.Equal(8200f, NewBehaviourScript.peopleInfected);
+        Assert.Equal("182000", Label("TreatmentCenterCost"));
         Assert.Equal(NewBehaviourScript.money.ToString(), Label("MoneyValue"));
         float money = NewBehaviourScript.money;
         game.SendMessage("createResearchCenter");
-        Assert.Equal(money - 200000, NewBehaviourScript.money);
+        Assert.Equal(money - 182000, NewBehaviourScript.money);
     }
 
     [Fact]
