@@ -112,9 +112,8 @@ public class NewBehaviourScript : MonoBehaviour
                 if (percentDoneWithVaccine == 100)
                 {
                     rawInfected = 1.1;
-                    // Convert.ToInt32(1.1) is 1, so infections stay constant once the vaccine is
-                    // complete.
-                    peopleInfected = peopleInfected * Convert.ToInt32(rawInfected);
+                    // Once the vaccine is complete, infections grow by a tenth a turn.
+                    peopleInfected = peopleInfected * Convert.ToSingle(rawInfected);
                 }
                 else
                 {

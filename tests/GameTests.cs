@@ -75,7 +75,7 @@ public class GameTests
         game.SendMessage("vaccineResearch");
         Assert.Equal(100f, NewBehaviourScript.percentDoneWithVaccine);
         Frame();
-        Assert.Equal(2050f, NewBehaviourScript.peopleInfected);
+        Assert.Equal(2255f, NewBehaviourScript.peopleInfected);
         float money = NewBehaviourScript.money;
         game.SendMessage("vaccineResearch");
         Assert.Equal(money, NewBehaviourScript.money);
