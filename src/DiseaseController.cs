@@ -15,7 +15,6 @@ public class DiseaseController : MonoBehaviour
     void Update()
     {
         GameObject imageobject = GameObject.Find("Canvas/Panel/Image");
-        Transform imagetransform = imageobject.transform;
         // The scale computed on the previous frame is applied before being recomputed, so the
         // image lags one frame behind the infection count.
         imageobject.transform.localScale = scaleChange;
