@@ -18,7 +18,7 @@ public class NewBehaviourScript : MonoBehaviour
     public float infectedAlive;
     public static float peopleDead = 0;
     public static float percentDoneWithCure = 0;
-    public static float percentDoneWithVaccine = 00;
+    public static float percentDoneWithVaccine = 0;
     public static float treatmentCenterCost = 10000;
     public static float researchVaccineCost = 150000;
     public static float researchCureCost = 250000;
