@@ -93,7 +93,7 @@ public class NewBehaviourScript : MonoBehaviour
     {
 
         // Turns stop advancing once infections reach the population of 2,000,000,000.
-        if (peopleInfected < 2000000000)
+        if (peopleInfected < totalNumberOfPeople)
         {
             // && binds tighter than ||, so a turn runs after any action, or when money is below
             // all three costs.
