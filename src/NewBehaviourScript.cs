@@ -56,7 +56,7 @@ public class NewBehaviourScript : MonoBehaviour
 
     public void createResearchCenter()
     {
-        if (workingOrResearching == false && money > treatmentCenterCost & numberOfTreatmentCenters < 5)
+        if (workingOrResearching == false && money > treatmentCenterCost && numberOfTreatmentCenters < 5)
         {
             money -= treatmentCenterCost;
             numberOfTreatmentCenters += 1;
